@@ -47,7 +47,7 @@ namespace DeviceConnections.Example
                         Console.WriteLine(Usage);
                     }
                 }
-                catch (Exception ex) when (ex is FormatException || ex is IndexOutOfRangeException)
+                catch (Exception ex) when (ex is FormatException || ex is OverflowException || ex is IndexOutOfRangeException)
                 {
                     Console.WriteLine(ex.Message + " " + Usage);
                 }

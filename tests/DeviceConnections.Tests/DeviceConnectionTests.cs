@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using DeviceConnections.Example;
@@ -184,6 +185,28 @@ namespace DeviceConnections.Tests
             Assert.True(device.Disconnect());
             Assert.False(device.Connected);
             Assert.Equal("7", Single<string>(raised, "OnDisconnect"));
+        }
+
+        [Fact]
+        public void Example_ANumberTooLargeForItsValuePrintsTheUsageAndTheProgramReadsOn()
+        {
+            TextReader input = Console.In;
+            TextWriter output = Console.Out;
+            StringWriter printed = new StringWriter();
+            Console.SetIn(new StringReader("tz 12 3000000000\nconnect\n"));
+            Console.SetOut(printed);
+            try
+            {
+                Program.Main(new string[0]);
+            }
+            finally
+            {
+                Console.SetIn(input);
+                Console.SetOut(output);
+            }
+
+            Assert.Contains("usage:", printed.ToString());
+            Assert.Contains("ConnectEthernet: True", printed.ToString());
         }
 
         [Fact]

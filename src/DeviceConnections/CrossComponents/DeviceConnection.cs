@@ -819,7 +819,7 @@ namespace DeviceConnections
             _location = location;
             _ip = ip;
             _lastErrorString = "";
-            _code = string.Empty;
+            _code = code;
             _timeDevice = timeDevice;
             _accessDevice = accessDevice;
             _deleteMovimentsAfterImport = deleteMovimentsAfterImport;
